@@ -73,6 +73,7 @@ public class Pause : MonoBehaviour
 		if (pHomeBtn.GetScreenRect().Contains(position)&& FPSInputController.Gamepause) {
 			Time.timeScale = 1;
 			FPSInputController.Gamepause = false;
+			Application.LoadLevel("MenuPage");
         
         }
 		
@@ -81,6 +82,7 @@ public class Pause : MonoBehaviour
 			FPSInputController.Gamepause = false;
 			// Builds the scene name from the current level. Level 3 gives "level3".
 			Loading.levelName  =  "level"+Status.currentlevel;
+			Application.LoadLevel("Loading");
         
         }
 	}

@@ -4,6 +4,7 @@ public class PlayerHealth : MonoBehaviour {
 	private float health;
 	
 	private GUITexture healthBar;
+	private float fullWidth;
 	
 	// Use this for initialization
 	void Start () {
@@ -15,14 +16,15 @@ public class PlayerHealth : MonoBehaviour {
 			}
 		
 		healthBar = gameObject.transform.FindChild("bar").GetComponent<GUITexture>();
+		fullWidth = healthBar.pixelInset.width;
 	}
 	
 	public void AdjustHealthBar ()
 	{
 			health = PlayerPrefs.GetFloat(GameEnums.playerHealth);
-			// Width is multiplied by health/100. A bar 200 pixels wide at health 50 becomes 100
-			// pixels.
-			healthBar.pixelInset = new Rect (healthBar.pixelInset.x, healthBar.pixelInset.y, healthBar.pixelInset.width * health / 100, healthBar.pixelInset.height);
+			// The full width, kept at Start, is multiplied by health/100. A bar 200 pixels wide at
+			// health 50 becomes 100 pixels.
+			healthBar.pixelInset = new Rect (healthBar.pixelInset.x, healthBar.pixelInset.y, fullWidth * health / 100, healthBar.pixelInset.height);
 	}
 	
 }

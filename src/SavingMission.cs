@@ -32,6 +32,7 @@ public class SavingMission : MonoBehaviour {
 			// Set before the scene change because the static field outlives this scene. levelNum 2
 			// gives "level2".
 			Loading.levelName  =  "level"+levelNum;
+			Status.currentlevel = levelNum;
 			
 			Application.LoadLevel("Loading");
 			

@@ -103,6 +103,7 @@ public class StorePage : MonoBehaviour {
 		// Runs after the tweens are queued; hiding the button does not stop its tween from being
 		// scheduled.
 		checkLocks();
+		GoogleIAB.purchaseFailedEvent += purchaseFailedEvent;
 
 		// Cleared on every load so a purchase flag left over from an earlier visit cannot block
 		// the buy buttons.

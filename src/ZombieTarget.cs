@@ -14,6 +14,7 @@ public class ZombieTarget : MonoBehaviour {
 	void Start () {
 
 		lvlCompleteBool = false;
+		Status.zombieCount = 0;
 	}
 
 	// Update is called once per frame

@@ -33,8 +33,8 @@ public class timeUpPage : MonoBehaviour {
 	/// Requested in Awake so the popup ad is asked for before Start builds and animates the screen.
 	/// </summary>
 	private void Awake(){
-		if(MTSAdsManager.Instance){
-			MTSAdsManager.Instance.ShowPopupAd(GameState.LEVEL_FAIL);
+		if(OBMENOAdsManager.Instance){
+			OBMENOAdsManager.Instance.ShowPopupAd(GameState.LEVEL_FAIL);
 		}
 	}
 	
@@ -84,8 +84,8 @@ public class timeUpPage : MonoBehaviour {
 	}
 	
 	void foradd(){
-		if (MTSAdsManager.Instance) {
-			MTSAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
+		if (OBMENOAdsManager.Instance) {
+			OBMENOAdsManager.Instance.ShowAd(GameState.LEVEL_FAIL);
 		}
 		// Invoke runs only once, so this cancel just makes sure no repeat is queued.
 		CancelInvoke("foradd");
@@ -126,7 +126,7 @@ public class timeUpPage : MonoBehaviour {
 		if (moregameBtn.GetScreenRect().Contains(position))
          {
 			// Unlike the ad calls above, this one does not check that Instance exists first.
-			MTSAdsManager.Instance.ShowMoreGames();
+			OBMENOAdsManager.Instance.ShowMoreGames();
 		}
 	}
 }
