@@ -73,9 +73,7 @@ public class MenuPage : MonoBehaviour {
 	
 	void Update () 
 	{
-		// Uses the held state, not the press, so MovingControls runs on every frame the button
-		// stays down.
-		if(Input.GetMouseButton(0))
+		if(Input.GetMouseButtonDown(0))
 			MovingControls(Input.mousePosition);
 	}
 	

@@ -39,9 +39,6 @@ public class Pause : MonoBehaviour
 		SetToScaleController (pCloseBtn);
 		
 		
-		pCloseBtn = GameObject.Find("PCloseBtn").guiTexture;
-		SetToScaleController (pCloseBtn);
-		
 		pHomeBtn = GameObject.Find("PHomeBtn").guiTexture;
 		// Sized from screen width without ScaleController. On a screen 1280 wide, 1280/8 is
 		// integer division giving 160, and 1280/9.5f gives about 134.7.

@@ -178,11 +178,11 @@ public class UpgradePage : MonoBehaviour {
 		// Starts on the first gun, so scrolling back is hidden until the player moves forward.
 		ScrollPrewBtn.gameObject.SetActive(false);
 
-		   iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x",0,"y",0.909,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		   iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x",0.88,"y",0.909,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		   iTween.MoveTo(nextBtn.gameObject, iTween.Hash("x",0.84,"y",0,"time",0.4,"delay",1.2,"esetype","easeOutQuint"));
-		   iTween.MoveTo(Guns.gameObject, iTween.Hash("x",_GunsPos.x,"y",_GunsPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		   iTween.MoveTo(ScrollNextBtn.gameObject, iTween.Hash("x",_ScrollNextBtnPos.x,"y",_ScrollNextBtnPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
+		   iTween.MoveTo(homeBtn.gameObject, iTween.Hash("x",0,"y",0.909,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		   iTween.MoveTo(moregameBtn.gameObject, iTween.Hash("x",0.88,"y",0.909,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		   iTween.MoveTo(nextBtn.gameObject, iTween.Hash("x",0.84,"y",0,"time",0.4,"delay",1.2,"easetype","easeOutQuint"));
+		   iTween.MoveTo(Guns.gameObject, iTween.Hash("x",_GunsPos.x,"y",_GunsPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		   iTween.MoveTo(ScrollNextBtn.gameObject, iTween.Hash("x",_ScrollNextBtnPos.x,"y",_ScrollNextBtnPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
 
 		// Only the first gun's info is visible at start.
 		for(int i=0; i<gunInfoArray.Length; i++) {

@@ -16,8 +16,13 @@ public class ScreenTests : Scene
 		Assert.Equal(1, PlayerPrefs.GetInt(GameEnums.TotalUnlockedMissions));
 		Assert.Equal(3, PlayerPrefs.GetInt(GameEnums.unlockdGuns));
 		Assert.Equal(100, Health);
-		Program.Tap("MGames");
-		Assert.Contains("AdService: more games", Log);
+		// A finger held on more games for several frames opens it once.
+		Rect more = Get<GUITexture>("MGames").GetScreenRect();
+		Vector3 finger = new Vector3(more.x + more.width / 2, more.y + more.height / 2, 0);
+		for (int i = 0; i < 3; i++)
+			Host.Step(finger, true);
+		Host.Step(finger, false);
+		Assert.Single(Log.Split('\n'), l => l.Contains("AdService: more games"));
 		Program.Tap("PlayBtn");
 		Assert.Equal("UpgradePage", Level);
 	}
